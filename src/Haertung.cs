@@ -1,5 +1,18 @@
 namespace MyRDPLink.Modell;
 
+/// <summary>Wie die Verhärtung der Zugangsdatei ausging.</summary>
+public enum Haertungsergebnis
+{
+    /// <summary>Die Rechte wurden jetzt auf das eigene Konto beschränkt.</summary>
+    Gehaertet,
+
+    /// <summary>Die Rechte waren schon auf das eigene Konto beschränkt.</summary>
+    WarSchon,
+
+    /// <summary>Die Rechte ließen sich nicht beschränken; der Grund steht daneben.</summary>
+    Fehlgeschlagen,
+}
+
 /// <summary>Das Ergebnis der Verhärtung der Zugangsdatei, samt Grund.</summary>
 public sealed record Haertung(Haertungsergebnis Ergebnis, string Grund)
 {
