@@ -1,6 +1,21 @@
 namespace MyRDPLink.Modell;
 
 /// <summary>
+/// Die Arten der Einträge im Eingabespeicher, wie <see cref="Eingabezaehler"/> sie zählt.
+/// 0 und jeder andere Wert ist eine Bewegung.
+/// </summary>
+public static class EingabespeicherKinds
+{
+    public const int LinksAb = 1;
+    public const int LinksAuf = 2;
+    public const int RechtsAb = 3;
+    public const int RechtsAuf = 4;
+    public const int Rad = 5;
+    public const int TasteAb = 6;
+    public const int TasteAuf = 7;
+}
+
+/// <summary>
 /// Die Diagnosezähler der gesendeten Eingaben: je Art der Eingaben, die der Host eingespielt hat.
 /// Reines Datenwerk; ablesbar machen ist nicht seine Sache.
 /// </summary>
