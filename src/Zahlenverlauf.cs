@@ -1,5 +1,13 @@
 namespace MyRDPLink.Modell;
 
+/// <summary>Ein Zwischenstand des Empfängers: seine Bilder je Sekunde, <c>null</c>, wenn nicht
+/// messbar.</summary>
+public readonly record struct EmpfaengerZwischenstand(double? Fps);
+
+/// <summary>Ein Zwischenstand des Hosts: der fortlaufende Zähler seiner eingespielten
+/// Eingaben.</summary>
+public readonly record struct HostZwischenstand(int Injizierte);
+
 /// <summary>Der Zahlenverlauf einer Leiste: die letzten zwölf Ablesungen. Der Empfänger liefert
 /// Bilder je Sekunde, der Host die Zahl seiner Eingaben seit der letzten Ablesung. Reines
 /// Datenwerk; was er besagt, liest die Darstellung.</summary>
