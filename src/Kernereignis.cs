@@ -1,5 +1,31 @@
 namespace MyRDPLink.Modell;
 
+/// <summary>Der Zustand des Kerns einer Sitzung.</summary>
+public enum Sitzungszustand
+{
+    /// <summary>Der Kern ist gestartet und baut die Verbindung auf.</summary>
+    Verbindet,
+
+    /// <summary>Die Verbindung steht.</summary>
+    Verbunden,
+
+    /// <summary>Der Kern ist beendet.</summary>
+    Beendet,
+}
+
+/// <summary>Was der Host hergibt: die Gegenstelle sieht den Bildschirm und steuert ihn.</summary>
+public enum Freigabeart
+{
+    /// <summary>Die Gegenstelle darf den Bildschirm sehen.</summary>
+    Bildschirmaufnahme,
+
+    /// <summary>Die Gegenstelle darf Maus und Tastatur steuern.</summary>
+    Eingabesteuerung,
+}
+
+/// <summary>Ein Ereignis zu einer Datei: ihr Name.</summary>
+public sealed record Dateiereignis(string Name);
+
 /// <summary>
 /// Ein an die Client-Klasse gemeldetes Kernereignis der Sitzung.
 /// Die Hierarchie ist geschlossen: nur die hier verschachtelten Arten leiten ab.
