@@ -292,14 +292,12 @@ public static class Kennungen
     private static readonly int[] Unsichtbar = [0x200B, 0x200C, 0x200D, 0xFEFF];
 
     /// <summary>
-    /// Zeichen, die nicht im Sitzungspasswort vorkommen, samt dem Zeichen, das
-    /// vermutlich gemeint ist (§ 12 Abs. 2).
+    /// Zeichen, die nicht im Sitzungspasswort vorkommen, samt dem Zeichen des Vorrats, das
+    /// vermutlich gemeint ist (§ 12 Abs. 2). Für O und o steht keines im Vorrat.
     /// </summary>
     private static readonly Dictionary<char, char> Verwechslung = new()
     {
-        ['O'] = '0',
-        ['o'] = '0',
-        ['I'] = '1',
-        ['l'] = '1',
+        ['I'] = 'i',
+        ['l'] = 'L',
     };
 }

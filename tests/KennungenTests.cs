@@ -32,8 +32,9 @@ public class KennungenTests
         Assert.Equal("Ab3k x9mN", Kennungen.PasswortTippen("Ab3k x9mNpq"));
         Assert.Equal("Ab3kO9mN", Kennungen.OhneLeerzeichen("Ab3k\tO9\uFEFFmN"));
         Assert.Equal('O', Kennungen.FremdesZeichen("Ab3k O9mN"));
-        Assert.Equal("„O“ kommt im Sitzungspasswort nicht vor — gemeint ist 0?",
-            Kennungen.Verwechslungshinweis("Ab3kO9mN"));
+        Assert.Equal("„l“ kommt im Sitzungspasswort nicht vor — gemeint ist L?",
+            Kennungen.Verwechslungshinweis("Ab3kl9mN"));
+        Assert.Equal("„O“ kommt im Sitzungspasswort nicht vor.", Kennungen.Verwechslungshinweis("Ab3kO9mN"));
     }
 
     [Fact]
