@@ -179,21 +179,21 @@ public static class Kennungen
     /// </summary>
     public static string IdTippen(string roh)
     {
-        var errundene = new StringBuilder(IdLaenge);
+        var ziffern = new StringBuilder(IdLaenge);
         // Spaces the mask inserted earlier are removed again here, so reformatting on every
         // keystroke cannot add up spaces.
         foreach (var zeichen in OhneLeerzeichen(roh))
         {
             // Digits past the ninth are dropped, not wrapped. With "1234567890" the last 0 is
             // lost: "123 456 789".
-            if (IstZiffer(zeichen) && errundene.Length < IdLaenge)
+            if (IstZiffer(zeichen) && ziffern.Length < IdLaenge)
             {
-                errundene.Append(zeichen);
+                ziffern.Append(zeichen);
             }
         }
         // A partial number is grouped as typed: "1234" becomes "123 4". Empty input gives an empty
         // string.
-        return Gruppiert(errundene.ToString(), 3);
+        return Gruppiert(ziffern.ToString(), 3);
     }
 
     /// <summary>
