@@ -39,7 +39,7 @@ public sealed class Zahlenverlauf
         // The raw counter is stored even after a drop, so the next difference is measured from the
         // new, lower value.
         _letzteInjizierte = stand.Injizierte;
-        Anhaengen((double)delta);
+        Anhaengen(delta);
     }
 
     public void Zuruecksetzen()
